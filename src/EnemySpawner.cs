@@ -55,7 +55,7 @@ public class EnemySpawner : MonoBehaviour {
 				}
 			}
 		
-		if(pool.Pool.length > 0) isEmpty = false;
+		if(pool.Pool.Length > 0) isEmpty = false;
 	}
 	
 	public virtual void ChangeTimer(float newValue){
