@@ -65,11 +65,13 @@ public static class Level
         {
             Console.WriteLine("click over " + target);
             Click(target);
+            string last = null;
             for (int frame = 1; frame <= 80; frame++)
             {
                 Engine.RunFrame(FrameTime);
-                if (frame % 10 == 0)
-                    Console.WriteLine("  player at " + player.transform.position + ", " + player.playerDirector.currentAction.Caption + ", chest tagged " + chest.tag);
+                string line = "  player at " + player.transform.position + ", " + player.playerDirector.currentAction.Caption + ", chest tagged " + chest.tag;
+                if (frame % 10 == 0 && line != last)
+                    Console.WriteLine(last = line);
             }
         }
     }

@@ -4,11 +4,7 @@ using Xunit;
 
 public class AITests : SceneTest
 {
-    static GameObject Inactive(string name)
-    {
-        GameObject o = new GameObject(name) { active = false };
-        return o;
-    }
+    static GameObject Inactive(string name) => new GameObject(name) { active = false };
 
     static AI_Action ActionOf(AI_ActionTypes type, int priority, Animation animation, string clip)
     {

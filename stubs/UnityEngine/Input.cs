@@ -1,7 +1,6 @@
 // Stand-in for Unity's Input, Screen and Time: plain state that the host sets between frames
 // (Input.SetKey for keys and mouse buttons, Input.mousePosition, Screen's size).
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {

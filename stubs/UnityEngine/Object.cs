@@ -59,7 +59,7 @@ namespace UnityEngine
             foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
                 Type type = field.FieldType;
-                if ((type.Attributes & TypeAttributes.Serializable) != 0 && type.IsClass && !type.IsArray && type != typeof(string)
+                if (type.IsDefined(typeof(SerializableAttribute), false) && type.IsClass && !type.IsArray && type != typeof(string)
                     && !typeof(Object).IsAssignableFrom(type) && field.GetValue(component) == null)
                     field.SetValue(component, Activator.CreateInstance(type));
             }
