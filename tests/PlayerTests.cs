@@ -100,6 +100,7 @@ public class PlayerTests : SceneTest
         // Move loops its 0.77 s clip for its 5 s; Idle, of lower priority, waits, Hit outranks it.
         player.RequestActionByID(ActionTypes.Move);
         Frames(30);
+        Assert.True(director.animatedObject.animation.IsPlaying("run"));
         player.RequestActionByID(ActionTypes.Idle);
         Assert.Equal(ActionTypes.Move, director.currentAction.actionType);
         player.RequestActionByID(ActionTypes.Hit);

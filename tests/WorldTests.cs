@@ -83,6 +83,10 @@ public class WorldTests : SceneTest
 
         Press(KeyCode.Space);
         Assert.False(demo.pickups[1].active || demo.customCamera.active);
+
+        showcase.SendMessage("Show", 0);
+        showcase.SendMessage("Show", 1);
+        Assert.False(demo.pickups[0].active);
     }
 
     [Fact]
