@@ -79,6 +79,7 @@ public class Logo : MonoBehaviour
                 proc.StartInfo.FileName = "website.url";
                 proc.StartInfo.Arguments = arguments;
                 proc.Start();
+                proc.Dispose();
             }
         }
         else

@@ -23,7 +23,8 @@ public class PlayerCursor : MonoBehaviour
     }
     public void OnTriggerExit(Collider other)
     {
-        triggeredObject = null;
+        if (other == null || other.gameObject == triggeredObject)
+            triggeredObject = null;
     }
     public void OnDrawGizmos()
     {

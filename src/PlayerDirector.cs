@@ -68,7 +68,7 @@ public class PlayerDirector : MonoBehaviour
             timer -= Time.deltaTime;
             // A non-looping clip that ends early clears the timer so any action can take over. A
             // looping clip is restarted.
-            if (!animatedObject.animation.isPlaying)
+            if (animatedObject.animation && !animatedObject.animation.isPlaying)
                 if (currentAction.loopAnimation)
                     animatedObject.animation.CrossFade(currentAction.animationClip.name);
                 else
@@ -90,7 +90,7 @@ public class PlayerDirector : MonoBehaviour
     public void Idle()
     {
         if (previousAction.actionType == ActionTypes.Attack)
-            if (currentAction.alternativeAnimationClip)
+            if (currentAction.alternativeAnimationClip && animatedObject.animation)
                 animatedObject.animation.CrossFade(currentAction.alternativeAnimationClip.name);
     }
 	

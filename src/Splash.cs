@@ -34,7 +34,7 @@ public class Splash : MonoBehaviour {
     
     // Update is called once per frame
     public virtual void Update () {
-        if (Input.GetKey(KeyCode.Return) && (Input.GetKey(KeyCode.LeftAlt) || Input.GetKey(KeyCode.RightAlt)))
+        if (Input.GetKeyDown(KeyCode.Return) && (Input.GetKey(KeyCode.LeftAlt) || Input.GetKey(KeyCode.RightAlt)))
             Screen.fullScreen = !Screen.fullScreen;
         if (state == 0) {
             if (Time.time > appearanceAtTime) {

@@ -67,7 +67,7 @@ public class PlayerTests : SceneTest
     {
         PlayerController player = Level.Build();
         PlayerCursor cursor = player.gameCursor;
-        Tagged("Player", new Vector3(0, 0, 5));
+        GameObject playerTagged = Tagged("Player", new Vector3(0, 0, 5));
         Tagged("Untagged", new Vector3(0, 0, 10));
         GameObject enemy = Tagged("Enemy", new Vector3(0, 0, 15));
 
@@ -83,6 +83,9 @@ public class PlayerTests : SceneTest
         Assert.Same(enemy, cursor.triggeredObject);
         Assert.Equal("Enemy", cursor.GetTriggeredObjectTag());
         Assert.Equal(1f, Gizmos.drawn[0].color.r);
+        // Another collider leaving the cursor keeps the target.
+        cursor.OnTriggerExit(playerTagged.GetComponent<Collider>());
+        Assert.Same(enemy, cursor.triggeredObject);
 
         cursor.transform.position = new Vector3(0, 0, 20);
         Frames(1);
@@ -113,6 +116,12 @@ public class PlayerTests : SceneTest
         player.RequestActionByID(ActionTypes.Idle);
         Assert.Equal(ActionTypes.Idle, director.currentAction.actionType);
         Assert.True(player.actions[0].animationClip.name == "idle" && director.animatedObject.animation.IsPlaying("wait_battle"));
+
+        // With no animation component, actions still run out on their timers.
+        director.animatedObject = new GameObject("Model");
+        string log = Log(() => { player.RequestActionByID(ActionTypes.Attack); Frames(41); player.RequestActionByID(ActionTypes.Idle); });
+        Assert.Equal(ActionTypes.Idle, director.currentAction.actionType);
+        Assert.DoesNotContain("Exception", log);
     }
 
     [Fact]

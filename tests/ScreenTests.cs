@@ -133,6 +133,11 @@ public class ScreenTests : SceneTest
         Assert.NotEqual(fullScreen, Screen.fullScreen);
         Press(KeyCode.Return);
         Assert.NotEqual(fullScreen, Screen.fullScreen);
+        // Held down over two frames, the keys toggle once.
+        Input.SetKey(KeyCode.LeftAlt, true);
+        Input.SetKey(KeyCode.Return, true);
+        Frames(2);
+        Assert.Equal(fullScreen, Screen.fullScreen);
     }
 
     [Fact]
