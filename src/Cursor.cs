@@ -28,7 +28,7 @@ public class Cursor : MonoBehaviour {
 			
 			// Window 100 sits one pixel right of and below the pointer; y is flipped because GUI
 			// coordinates start at the top.
-			Rect cursorPos = GUI.Window(100,new Rect(Input.mousePosition.x + 1,Screen.height - Input.mousePosition.y + 1,48,48),CursorWindowFunction,string.Empty);
+			GUI.Window(100,new Rect(Input.mousePosition.x + 1,Screen.height - Input.mousePosition.y + 1,48,48),CursorWindowFunction,string.Empty);
 			GUI.BringWindowToFront(100);
 		}
 	}

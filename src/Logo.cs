@@ -73,11 +73,10 @@ public class Logo : MonoBehaviour
             if (Input.GetButtonUp("Fire1"))//if LMB is clicked, the website shortcut is opened
             {
 
-                string arguments = "../";
                 System.Diagnostics.Process proc = new System.Diagnostics.Process();
                 // website.url is a relative name and is looked up from the working directory.
                 proc.StartInfo.FileName = "website.url";
-                proc.StartInfo.Arguments = arguments;
+                proc.StartInfo.Arguments = "../";
                 proc.Start();
                 proc.Dispose();
             }
