@@ -8,7 +8,7 @@ public class Action
 	//Caption
     public String Caption;
 	//type of action
-    public ActionTypes actionType = 0;
+    public ActionTypes actionType = ActionTypes.None;
 	//priority which determine which animation should be played over other
     public int actionPriority =0;
 	//duration of the action
