@@ -33,9 +33,9 @@ public class Culling : MonoBehaviour {
 	/// <summary>
 	/// true activates every child and false deactivates them.
 	/// </summary>
-	public virtual void Cull(bool hide){
+	public virtual void Cull(bool show){
 		foreach (Transform child in transform){
-			child.gameObject.SetActiveRecursively(hide);
+			child.gameObject.SetActiveRecursively(show);
 		}
 	}
 }
